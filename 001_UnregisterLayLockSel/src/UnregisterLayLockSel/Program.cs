@@ -1,0 +1,35 @@
+using System;
+using System.Text.RegularExpressions;
+using Microsoft.Win32;
+
+namespace UnregisterLayLockSel
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            var key = "SOFTWARE\\Autodesk\\AutoCAD";
+            RegistryKey local_key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+
+            foreach (string root in local_key.OpenSubKey(key).GetSubKeyNames())
+            {
+                if (0 <= root.CompareTo("R19.0"))
+                {
+                    foreach (string sub in local_key.OpenSubKey(key + "\\" + root).GetSubKeyNames())
+                    {
+                        if (Regex.IsMatch(sub, "^ACAD-....:..."))
+                        {
+                            using (RegistryKey current_key = local_key.OpenSubKey(key + "\\" + root + "\\" + sub + "\\Variables", true))
+                            {
+                                if (current_key != null)
+                                {
+                                    current_key.DeleteSubKey("LAYLOCKSEL", false);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

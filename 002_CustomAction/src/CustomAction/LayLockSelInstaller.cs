@@ -1,0 +1,55 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Configuration.Install;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+
+namespace CustomAction
+{
+    [RunInstaller(true)]
+    public class LayLockSelInstaller : Installer
+    {
+        private IContainer components;
+
+        public LayLockSelInstaller()
+        {
+            InitializeComponent();
+            BeforeUninstall += new InstallEventHandler(LayLockSelInstaller_BeforeUninstall);
+        }
+        public override void Install(IDictionary stateSaver)
+        {
+            base.Install(stateSaver);
+            string target = Context.Parameters["target"].TrimEnd(new char[] { '\\' });
+            stateSaver.Add("target", target);
+            string rls = Path.Combine(target, @"LayLockSel.bundle\Contents\RegisterLayLockSel.exe");
+            try { Process.Start(rls).WaitForExit(); }
+            catch (Exception e3) { MessageBox.Show(rls + "\n" + e3.Message + e3.StackTrace); throw; }
+            return;
+        }
+        public override void Uninstall(IDictionary savedState)
+        {
+            base.Uninstall(savedState);
+        }
+        void LayLockSelInstaller_BeforeUninstall(object sender, InstallEventArgs e)
+        {
+            string uls = Path.Combine((string)e.SavedState["target"], @"LayLockSel.bundle\Contents\UnregisterLayLockSel.exe");
+            try { Process.Start(uls).WaitForExit(); }
+            catch (Exception e3) { MessageBox.Show(uls + "\n" + e3.Message + e3.StackTrace); throw; }
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        private void InitializeComponent()
+        {
+            components = new Container();
+        }
+    }
+}
