@@ -13,11 +13,11 @@ namespace UnregisterLayLockSel
 
             foreach (string root in local_key.OpenSubKey(key).GetSubKeyNames())
             {
-                if (0 <= root.CompareTo("R19.0"))
+                if (0 <= string.Compare(root, "R19.0", true))
                 {
                     foreach (string sub in local_key.OpenSubKey(key + "\\" + root).GetSubKeyNames())
                     {
-                        if (Regex.IsMatch(sub, "^ACAD-....:..."))
+                        if (Regex.IsMatch(sub, "^ACAD-....:...", RegexOptions.IgnoreCase))
                         {
                             using (RegistryKey current_key = local_key.OpenSubKey(key + "\\" + root + "\\" + sub + "\\Variables", true))
                             {

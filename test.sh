@@ -1,0 +1,12 @@
+# Tests of the jobs, on a registry in a temp folder.
+export MONO_REGISTRY_PATH=$(mktemp -d)
+A=$MONO_REGISTRY_PATH/LocalMachine/software/autodesk/autocad B=bin/LayLockSel.bundle/Contents p=0 f=0
+t() { if [ "$2" = "$3" ]; then p=$((p+1)); else f=$((f+1)); echo "FAIL $1: got '$2'"; fi; }
+seed() { rm -rf $A; mkdir -p $A/r18.2/acad-a001:409/variables/laylocksel $A/r19.0/acad-b001:409/variables $A/r19.0/other $A/r24.1/acad-5101:409; }
+on() ( cd $A; grep -rl '>5003<' . | cut -d/ -f2,3 | sort | xargs; ls -d */*/*/laylocksel | grep -c r18 )
+R='r19.0/acad-b001:409 r24.1/acad-5101:409
+1' U='
+1'
+seed; mono $B/RegisterLayLockSel.exe; t register "$(on)" "$R"
+mono $B/UnregisterLayLockSel.exe; t unregister "$(on)" "$U"
+echo "$p passed, $f failed"; [ $f = 0 ]
