@@ -3,6 +3,8 @@ all:
 	mkdir -p $B
 	mcs -out:$B/UnregisterLayLockSel.exe 001_UnregisterLayLockSel/src/UnregisterLayLockSel/Program.cs
 	mcs -out:$B/RegisterLayLockSel.exe 004_RegisterLayLockSel/src/RegisterLayLockSel/Program.cs
+	mcs -t:library -r:System.Configuration.Install -r:System.Windows.Forms -out:bin/CustomAction.dll 002_CustomAction/src/CustomAction/LayLockSelInstaller.cs
+	mcs -r:System.Configuration.Install -r:bin/CustomAction.dll -out:bin/InstallerHost.exe stubs/InstallerHost.cs
 test: all
 	sh test.sh
 .PHONY: all test

@@ -9,4 +9,7 @@ R='r19.0/acad-b001:409 r24.1/acad-5101:409
 1'
 seed; mono $B/RegisterLayLockSel.exe; t register "$(on)" "$R"
 mono $B/UnregisterLayLockSel.exe; t unregister "$(on)" "$U"
+seed; mono bin/InstallerHost.exe bin; t install "$(on)" "$R"
+mono bin/InstallerHost.exe /u bin; t uninstall "$(on)" "$U"
+seed; env -u DISPLAY mono bin/InstallerHost.exe $(mktemp -d) 2>/dev/null; t "install without bundle" "$?$(on)" "1$U"
 echo "$p passed, $f failed"; [ $f = 0 ]
