@@ -12,4 +12,6 @@ mono $B/UnregisterLayLockSel.exe; t unregister "$(on)" "$U"
 seed; mono bin/InstallerHost.exe bin; t install "$(on)" "$R"
 mono bin/InstallerHost.exe /u bin; t uninstall "$(on)" "$U"
 seed; env -u DISPLAY mono bin/InstallerHost.exe $(mktemp -d) 2>/dev/null; t "install without bundle" "$?$(on)" "1$U"
+t "plug-in at 1" "$(mono $B/AcadHost.exe 1 Walls 0 Walls Doors | xargs)" "drawing 1: 0 Doors drawing 2: 0 Doors LAYLOCKSEL 0: 0 Walls Doors"
+t "plug-in at 0" "$(mono $B/AcadHost.exe 0 Walls 0 Walls | xargs)" "drawing 1: 0 Walls drawing 2: 0 Walls LAYLOCKSEL 1: 0"
 echo "$p passed, $f failed"; [ $f = 0 ]
