@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.ApplicationServices.Core;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
 
@@ -13,15 +12,15 @@ class AcadHost
   {
     short value = short.Parse(args[0]);
     Variable sysvar = SystemObjects.Variables["LAYLOCKSEL"] = new Variable { Value = value };
-    Database db = HostApplicationServices.WorkingDatabase;
+    var db = HostApplicationServices.WorkingDatabase;
     foreach (string layer in args.Skip(2))
     {
       db.ModelSpace.Add(new Entity { Layer = layer });
       db.LayerTableId[layer] = new LayerTableRecord { IsLocked = args[1].Split(',').Contains(layer) };
     }
-    DocumentCollection docs = Application.DocumentManager;
+    DocumentCollection docs = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager;
     Document first = docs.Open();
-    Type app = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "LayLockSel.dll").GetTypes().First(t => typeof(IExtensionApplication).IsAssignableFrom(t));
+    var app = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "LayLockSel.dll").GetTypes().First(t => typeof(IExtensionApplication).IsAssignableFrom(t));
     ((IExtensionApplication)Activator.CreateInstance(app)).Initialize();
     Select("drawing 1", first);
     Select("drawing 2", docs.Open());

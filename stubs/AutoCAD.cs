@@ -1,4 +1,4 @@
-// Stand-in for AutoCAD's .NET API: only what LayLockSel.dll and AcadHost.exe use.
+// Stand-in for AutoCAD's .NET API: what LayLockSel.dll and AcadHost.exe call.
 using System;
 using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -12,11 +12,7 @@ namespace Autodesk.AutoCAD.Runtime
   {
     object value;
     public event EventHandler<VariableChangedEventArgs> Changed;
-    public object Value
-    {
-      get { return value; }
-      set { this.value = value; Changed?.Invoke(this, new VariableChangedEventArgs { NewValue = value }); }
-    }
+    public object Value { get { return value; } set { this.value = value; Changed?.Invoke(this, new VariableChangedEventArgs { NewValue = value }); } }
   }
 }
 
@@ -48,8 +44,8 @@ namespace Autodesk.AutoCAD.EditorInput
   public class SelectionAddedEventArgs
   {
     public SelectionSet AddedObjects = new SelectionSet();
-    public List<Entity> Kept;
-    public void Remove(int i) { Kept.Remove(AddedObjects[i]); }
+    public List<Entity> Kept = new List<Entity>(HostApplicationServices.WorkingDatabase.ModelSpace);
+    public void Remove(int i) => Kept.Remove(AddedObjects[i]);
   }
   public class Editor
   {
@@ -57,8 +53,7 @@ namespace Autodesk.AutoCAD.EditorInput
     public List<Entity> SelectAll()
     {
       var e = new SelectionAddedEventArgs();
-      e.AddedObjects.AddRange(HostApplicationServices.WorkingDatabase.ModelSpace);
-      e.Kept = new List<Entity>(e.AddedObjects);
+      e.AddedObjects.AddRange(e.Kept);
       SelectionAdded?.Invoke(this, e);
       return e.Kept;
     }
@@ -68,16 +63,16 @@ namespace Autodesk.AutoCAD.EditorInput
 namespace Autodesk.AutoCAD.DatabaseServices
 {
   public enum OpenMode { ForRead }
-  public class Entity { public string Layer; public Entity ObjectId { get { return this; } } }
+  public class Entity { public string Layer; public Entity ObjectId => this; }
   public class LayerTableRecord { public bool IsLocked; }
   public class LayerTable : Dictionary<string, LayerTableRecord> { }
   public class OpenCloseTransaction : IDisposable
   {
-    public object GetObject(object id, OpenMode mode) { return id; }
+    public object GetObject(object id, OpenMode mode) => id;
     public void Commit() { }
     public void Dispose() { }
   }
-  public class TransactionManager { public OpenCloseTransaction StartOpenCloseTransaction() { return new OpenCloseTransaction(); } }
+  public class TransactionManager { public OpenCloseTransaction StartOpenCloseTransaction() => new OpenCloseTransaction(); }
   public class Database
   {
     public List<Entity> ModelSpace = new List<Entity>();

@@ -1,4 +1,4 @@
-// Stand-in for Windows Installer: runs the LayLockSel custom action's install, or with /u its uninstall, into DIR.
+// Stand-in for Windows Installer: installs the custom action into DIR, or with /u uninstalls it.
 using System.Collections;
 using System.Configuration.Install;
 using System.IO;
