@@ -44,7 +44,7 @@ namespace Autodesk.AutoCAD.EditorInput
   public class SelectionAddedEventArgs
   {
     public SelectionSet AddedObjects = new SelectionSet();
-    public List<Entity> Kept = new List<Entity>(HostApplicationServices.WorkingDatabase.ModelSpace);
+    public List<Entity> Kept;
     public void Remove(int i) => Kept.Remove(AddedObjects[i]);
   }
   public class Editor
@@ -52,7 +52,7 @@ namespace Autodesk.AutoCAD.EditorInput
     public event EventHandler<SelectionAddedEventArgs> SelectionAdded;
     public List<Entity> SelectAll()
     {
-      var e = new SelectionAddedEventArgs();
+      var e = new SelectionAddedEventArgs { Kept = new List<Entity>(HostApplicationServices.WorkingDatabase.ModelSpace) };
       e.AddedObjects.AddRange(e.Kept);
       SelectionAdded?.Invoke(this, e);
       return e.Kept;
