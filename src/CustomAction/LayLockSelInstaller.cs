@@ -26,7 +26,7 @@ namespace CustomAction
             stateSaver.Add("target", target);
             string rls = Path.Combine(target, @"LayLockSel.bundle\Contents\RegisterLayLockSel.exe");
             try { Process.Start(rls).WaitForExit(); }
-            catch (Exception e3) { MessageBox.Show(rls + "\n" + e3.Message + e3.StackTrace); throw; }
+            catch (Exception ex) { MessageBox.Show(rls + "\n" + ex.Message + ex.StackTrace); throw; }
             return;
         }
         public override void Uninstall(IDictionary savedState)
@@ -37,7 +37,7 @@ namespace CustomAction
         {
             string uls = Path.Combine((string)e.SavedState["target"], @"LayLockSel.bundle\Contents\UnregisterLayLockSel.exe");
             try { Process.Start(uls).WaitForExit(); }
-            catch (Exception e3) { MessageBox.Show(uls + "\n" + e3.Message + e3.StackTrace); throw; }
+            catch (Exception ex) { MessageBox.Show(uls + "\n" + ex.Message + ex.StackTrace); throw; }
         }
         protected override void Dispose(bool disposing)
         {
