@@ -17,17 +17,16 @@ namespace CustomAction
         public LayLockSelInstaller()
         {
             InitializeComponent();
-            BeforeUninstall += new InstallEventHandler(LayLockSelInstaller_BeforeUninstall);
+            BeforeUninstall += LayLockSelInstaller_BeforeUninstall;
         }
         public override void Install(IDictionary stateSaver)
         {
             base.Install(stateSaver);
-            string target = Context.Parameters["target"].TrimEnd(new char[] { '\\' });
+            string target = Context.Parameters["target"].TrimEnd('\\');
             stateSaver.Add("target", target);
             string rls = Path.Combine(target, @"LayLockSel.bundle\Contents\RegisterLayLockSel.exe");
             try { Process.Start(rls).WaitForExit(); }
             catch (Exception ex) { MessageBox.Show(rls + "\n" + ex.Message + ex.StackTrace); throw; }
-            return;
         }
         public override void Uninstall(IDictionary savedState)
         {
