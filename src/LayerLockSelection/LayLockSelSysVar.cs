@@ -25,8 +25,7 @@ namespace LayerLockSelection
     private void Activate(Document doc)
     {
       if (doc == null) return;
-      Variable sysvar;
-      sysvar = SystemObjects.Variables["LAYLOCKSEL"];
+      Variable sysvar = SystemObjects.Variables["LAYLOCKSEL"];
       sysvar.Changed += onVarChanged;
       if ((short)sysvar.Value == 1)
         doc.Editor.SelectionAdded += onSelectionAdded;
